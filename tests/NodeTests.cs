@@ -15,6 +15,25 @@ namespace Pridelia.Tests
 
         private static void Select(DSDropDownBase node, string label) => node.SelectedIndex = node.Items.ToList().FindIndex(item => item.Name == label);
 
+        /// <summary>
+        /// Runs a test with the Revit stand-in's open document saving one setup, "Office Setup".
+        /// </summary>
+        private static void WithSavedSetup(Action<string> test)
+        {
+            string saved = Path.GetTempFileName();
+            File.WriteAllText(saved, "Office Setup\n");
+            Environment.SetEnvironmentVariable("REVIT_IFC_SAVED_SETUPS", saved);
+            try
+            {
+                test(saved);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REVIT_IFC_SAVED_SETUPS", null);
+                File.Delete(saved);
+            }
+        }
+
         [Theory]
         [InlineData(typeof(SitePlacement), "Shared coordinates|Site survey point|Project base point|Internal coordinates", "Project base point", "Enum = \"Project\";")]
         [InlineData(typeof(FileFormat), "IFC|IFC xml|Zipped IFC|Zipped IFC xml", "Zipped IFC xml", "Enum = \"IfcXMLZIP\";")]
@@ -35,22 +54,30 @@ namespace Pridelia.Tests
         [Fact]
         public void SettingListsTheSessionBuiltInAndSavedSetups()
         {
-            string saved = Path.GetTempFileName();
-            File.WriteAllText(saved, "Office Setup\n");
-            Environment.SetEnvironmentVariable("REVIT_IFC_SAVED_SETUPS", saved);
-            try
+            WithSavedSetup(saved =>
             {
                 var node = new Setting();
                 Assert.Equal(new[] { "<In-Session Setup>", "IFC2x3 Coordination View 2.0", "IFC2x3 Coordination View", "IFC4 Reference View [Architecture]", "IFC4 Design Transfer View", "Office Setup" }, node.Items.Select(item => item.Name));
                 Assert.Equal("Name = \"<In-Session Setup>\";", Output(node));
                 Select(node, "Office Setup");
                 Assert.Equal("Name = \"Office Setup\";", Output(node));
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void SettingRefreshKeepsTheChosenSetupAndDropsOneThatIsGone()
+        {
+            WithSavedSetup(saved =>
             {
-                Environment.SetEnvironmentVariable("REVIT_IFC_SAVED_SETUPS", null);
+                var node = new Setting();
+                Select(node, "IFC4 Design Transfer View");
+                node.PopulateItems();
+                Assert.Equal("Name = \"IFC4 Design Transfer View\";", Output(node));
+                Select(node, "Office Setup");
                 File.Delete(saved);
-            }
+                node.PopulateItems();
+                Assert.Equal("Name = null;", Output(node));
+            });
         }
 
         [Theory]

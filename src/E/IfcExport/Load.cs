@@ -215,21 +215,22 @@ namespace Pridelia.E.IfcExport
 
             IEnumerable<IFCExportConfiguration> IFCExportConfigs = configurations.Values;
 
-            // The placeholder keeps the dropdown from showing empty. Restore asks the base to
-            // reselect the previous choice by name, which will not match the placeholder.
+            // The placeholder keeps the dropdown from showing empty. Done leaves it selected, as
+            // there is no earlier choice to restore.
             if (!IFCExportConfigs.Any())
             {
                 Items.Add(new DynamoDropDownItem(Pridelia.Notifications.IfcExtensibleNotif.NoTypesFound, null));
                 SelectedIndex = 0;
-                return SelectionState.Restore;
+                return SelectionState.Done;
             }
 
             // The collection is replaced rather than filled, so the items cleared above are
-            // dropped. Index 0 is selected after every refresh, whatever the earlier choice was.
+            // dropped. A new node selects index 0; Restore asks the base to reselect the earlier
+            // choice by name, or nothing when it is gone.
             Items = IFCExportConfigs.Select(x => new DynamoDropDownItem(x.Name, x.Name)).ToObservableCollection();
             SelectedIndex = 0;
 
-            return SelectionState.Done;
+            return SelectionState.Restore;
         }
 
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)
