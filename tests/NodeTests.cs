@@ -39,7 +39,7 @@ namespace Pridelia.Tests
         [InlineData(typeof(FileFormat), "IFC|IFC xml|Zipped IFC|Zipped IFC xml", "Zipped IFC xml", "Enum = \"IfcXMLZIP\";")]
         [InlineData(typeof(LevelOfDetail), "Extra Low|Low|Medium|High", "Medium", "LOD = 3;")]
         [InlineData(typeof(SpaceBoundary), "None|1st Level|2nd Level", "None", "Boundary = 0;")]
-        [InlineData(typeof(Pridelia.E.IfcExport.Version), "IFC2x3 Coordination View 2.0|IFC2x3 Coordination View|IFC2x3 GSA Concept Design BIM 2010|IFC2x3 Basic FM Handover View|IFC2x2 Coordination View|IFC2x2 Singapore BCA e-Plan Check|IFC2x3 COBie 2.4 Design Deliverable|IFC4 Reference View|IFC4 Design Transfer View", "IFC2x2 Singapore BCA e-Plan Check", "Enum = \"IFCBCA\";")]
+        [InlineData(typeof(Pridelia.E.IfcExport.Version), "IFC2x3 Coordination View 2.0|IFC2x3 Coordination View|IFC2x3 GSA Concept Design BIM 2010|IFC2x3 Basic FM Handover View|IFC2x2 Coordination View|IFC2x2 Singapore BCA e-Plan Check|IFC2x3 COBie 2.4 Design Deliverable|IFC4 Reference View|IFC4 Design Transfer View", "IFC4 Design Transfer View", "Enum = \"IFC4DTV\";")]
         [InlineData(typeof(ExchangeRequirement), "Architectural Reference Exchange|Structural Reference Exchange|MEP Reference Exchange", "MEP Reference Exchange", "Enum = \"BuildingService\";")]
         [InlineData(typeof(LinkedFileExportAs), "DontExport|ExportAsSeparate|ExportSameProject|ExportSameSite", "ExportSameSite", "Enum = \"ExportSameSite\";")]
         public void DropdownListsItsLabelsAndOutputsTheChosenValue(Type type, string labels, string label, string output)

@@ -7,7 +7,7 @@ using System.IO;
 
 namespace Autodesk.Revit.DB
 {
-    public enum IFCVersion { IFC2x3CV2, IFC2x3, IFC2x3GSA, IFC2x3BFM, IFC2x2, IFCBCA, IFCCOBIE, IFC4, IFC2x3FMHandoverView }
+    public enum IFCVersion { IFC2x3CV2, IFC2x3, IFC2x3GSA, IFC2x3BFM, IFC2x2, IFCBCA, IFCCOBIE, IFC4, IFC4DTV }
 }
 
 namespace Autodesk.Revit.DB.IFC

@@ -168,7 +168,7 @@ namespace Pridelia.E.IfcExport
                 { "IFC2x2 Singapore BCA e-Plan Check", Autodesk.Revit.DB.IFCVersion.IFCBCA },
                 { "IFC2x3 COBie 2.4 Design Deliverable", Autodesk.Revit.DB.IFCVersion.IFCCOBIE },
                 { "IFC4 Reference View", Autodesk.Revit.DB.IFCVersion.IFC4 },
-                { "IFC4 Design Transfer View", Autodesk.Revit.DB.IFCVersion.IFC2x3FMHandoverView }
+                { "IFC4 Design Transfer View", Autodesk.Revit.DB.IFCVersion.IFC4DTV }
             };
         }
 
