@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Dynamo.Graph.Nodes;
-using DynamoSer = Dynamo.Graph.Nodes;
 using IFCWriter = Revit.IFC.Export.Utility;
 
 namespace Pridelia.E.IfcExport
@@ -27,7 +26,7 @@ namespace Pridelia.E.IfcExport
         /// Used when loading saved graphs, so the ports already stored are reused.
         /// </summary>
         [Newtonsoft.Json.JsonConstructor]
-        public LinkedFileExportAs(IEnumerable<DynamoSer.PortModel> inPorts, IEnumerable<DynamoSer.PortModel> outPorts)
+        public LinkedFileExportAs(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
             : base(OutputName, typeof(IFCWriter.LinkedFileExportAs), inPorts, outPorts) { }
     }
 }
